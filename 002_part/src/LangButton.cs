@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class LangButton : MonoBehaviour {
+	public SystemLanguage language;
+}
