@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CarColor : MonoBehaviour {
+	public Color color;
+	public float shininess;
+}

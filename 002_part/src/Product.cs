@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Product : MonoBehaviour {
+	public string Id;
+	public string dependingProductId;
+}
