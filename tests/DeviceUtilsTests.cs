@@ -27,3 +27,35 @@ public class DeviceUtilsTests
 		Assert.Equal(device, DeviceUtils.GetDevice());
 	}
 }
+
+public class ScreenTests : AppTest
+{
+	static string Atlas()
+	{
+		return ((GameObject)Resources.Load("GUI/GUIAtlas")).GetComponent<UIAtlas>().replacement.gameObject.name;
+	}
+
+	[Fact]
+	public void AnSdScreenGetsTheSdAtlasesAndFonts()
+	{
+		Assert.Equal("GUIAtlasSD", Atlas());
+		Assert.Equal("FontSD", Replacement("Fonts/Font"));
+		Assert.Equal(10, Find("background").transform.localPosition.y);
+		Assert.Equal(1024, Find("background").transform.localScale.x);
+		Assert.Equal(-384, Find("startScreen").transform.localPosition.y);
+	}
+
+	[Fact]
+	public void AnHdScreenGetsTheHdAtlasesAndFontsAndDoubledPanels()
+	{
+		App.Start(2048, 1536);
+		Assert.Equal("GUIAtlasHD", Atlas());
+		Assert.Equal("FontHD", Replacement("Fonts/Font"));
+		Assert.Equal(20, Find("background").transform.localPosition.y);
+		Assert.Equal(2048, Find("background").transform.localScale.x);
+		Assert.Equal(-768, Find("startScreen").transform.localPosition.y);
+		Assert.Equal(2, Find("startScreen").transform.localScale.x);
+		Run("tap touchButton");
+		Assert.Equal(-680, Find("listPanelContainer").transform.localPosition.y);
+	}
+}

@@ -46,10 +46,10 @@ namespace UnityEngine
 			keys.Add(key);
 		}
 
-		public static void Frame(float deltaTime)
+		// The host's input comes after Start and before Update, as NGUI's camera takes it in its Update.
+		public static void Frame(float deltaTime, Action input = null)
 		{
 			Time.deltaTime = Time.smoothDeltaTime = deltaTime;
-			guiLabels.Clear();
 			foreach (MonoBehaviour behaviour in Running())
 			{
 				if (!behaviour.started && Runs(behaviour))
@@ -58,10 +58,16 @@ namespace UnityEngine
 					Object.Send(behaviour, "Start", null);
 				}
 			}
+			if (input != null)
+				input();
 			foreach (string message in new[] { "Update", "LateUpdate", "OnGUI" })
+			{
+				if (message == "OnGUI")
+					guiLabels.Clear();
 				foreach (MonoBehaviour behaviour in Running())
 					if (Runs(behaviour))
 						Object.Send(behaviour, message, null);
+			}
 			keys.Clear();
 			while (loads.Count > 0)
 			{
