@@ -87,6 +87,20 @@ public class MenuTests : AppTest
 	}
 
 	[Fact]
+	public void OfflineTheOnlineButtonsShowTheWarnDialogInstead()
+	{
+		Run("online off");
+		Assert.Equal("", Run("tap videoButton"));
+		Assert.True(Find("warnDialog").active);
+		Assert.True(AppController.Instance.GuiLocked);
+		Run("tap closeButton");
+		Assert.False(Find("warnDialog").active);
+		Assert.False(AppController.Instance.GuiLocked);
+		Assert.Equal("", Run("tap pdfButton", "tap closeButton", "tap facebookButton"));
+		Assert.True(Find("warnDialog").active);
+	}
+
+	[Fact]
 	public void FacebookShareRunsInPortraitAndRestoresTheOrientation()
 	{
 		ScreenOrientation during = ScreenOrientation.LandscapeLeft;

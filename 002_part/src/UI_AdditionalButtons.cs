@@ -47,6 +47,10 @@ public class UI_AdditionalButtons : MonoBehaviour
 		if(AppController.Instance.GuiLocked) {
 			return;
 		}
+		if(!DeviceUtils.HasInternetConnection()) {
+			ShowWarnDialog();
+			return;
+		}
 		
 		if(SocialNetworkingUtils.IsSessionValid())
 		{
@@ -61,6 +65,10 @@ public class UI_AdditionalButtons : MonoBehaviour
 		if(AppController.Instance.GuiLocked) {
 			return;
 		}
+		if(!DeviceUtils.HasInternetConnection()) {
+			ShowWarnDialog();
+			return;
+		}
 		
 		if(Screen.orientation != AppController.Instance.deviceOrienation)
 		{
@@ -73,6 +81,10 @@ public class UI_AdditionalButtons : MonoBehaviour
 	void OnPDFButtonTouch(GameObject target) 
 	{
 		if(AppController.Instance.GuiLocked) {
+			return;
+		}
+		if(!DeviceUtils.HasInternetConnection()) {
+			ShowWarnDialog();
 			return;
 		}
 		
