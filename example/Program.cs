@@ -72,7 +72,7 @@ public static class App
 	public static GameObject Find(string path)
 	{
 		string[] names = path.Split('/');
-		return Player.Objects.Where(go => Matches(go.transform, names, names.Length - 1)).OrderBy(go => !Tappable(go)).FirstOrDefault();
+		return Player.objects.Where(go => Matches(go.transform, names, names.Length - 1)).OrderBy(go => !Tappable(go)).FirstOrDefault();
 	}
 
 	static bool Matches(Transform t, string[] names, int last)
@@ -101,7 +101,7 @@ public static class App
 
 	static void Show()
 	{
-		foreach (GameObject go in Player.Objects.Where(go => go.transform.parent == null))
+		foreach (GameObject go in Player.objects.Where(go => go.transform.parent == null))
 			Show(go, "");
 		foreach (string label in Player.guiLabels)
 			Console.WriteLine("gui " + label);

@@ -16,7 +16,7 @@ public class InGameTests : AppTest
 
 	static bool Checked(string name)
 	{
-		return Player.Objects.Select(go => go.GetComponent<UICheckbox>()).First(checkbox => checkbox != null && checkbox.gameObject.name == name).isChecked;
+		return Player.objects.Select(go => go.GetComponent<UICheckbox>()).First(checkbox => checkbox != null && checkbox.gameObject.name == name).isChecked;
 	}
 
 	[Fact]

@@ -63,7 +63,7 @@ public class MenuTests : AppTest
 	public void TheMenuComesBackWithOneControllerAndTheChosenLanguage()
 	{
 		Run("tap settingButton", "tap englishButton", "tap touchButton", "tap backButton", "wait 0");
-		Assert.Single(Player.Objects, go => go.name == "controller");
+		Assert.Single(Player.objects, go => go.name == "controller");
 		Assert.Equal("3D view", Get<UILabel>("touchButton").text);
 		Assert.Equal("", TextProvider.GetTextById("#UNKNOWN"));
 	}

@@ -16,7 +16,7 @@ namespace UnityEngine
 		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
 		internal static List<GameObject> building;
 
-		public static IEnumerable<GameObject> Objects
+		public static IEnumerable<GameObject> objects
 		{
 			get { return scene.ToList(); }
 		}
