@@ -5,7 +5,7 @@ using UnityEngine;
 // The four levels, built as their scenes hold them, and the placeholder atlases, fonts and list item.
 public static class Levels
 {
-	public static readonly string[] productIds = { "spoiler", "roofRails", "roofBox", "bikeRack", "wheel17", "wheel18" };
+	static readonly string[] productIds = { "spoiler", "roofRails", "roofBox", "bikeRack", "wheel17", "wheel18" };
 	static readonly Color white = new Color(1, 1, 1), dark = new Color(0.2f, 0.2f, 0.2f), orange = new Color(1, 0.5f, 0, 0.6f);
 	static GameObject listItem;
 
