@@ -111,6 +111,9 @@ public class MenuTests : AppTest
 		Assert.Contains("facebook stream.publish\n  link: http://www.accessories-shop.example/\n  name: Mein Zubehör", output);
 		Assert.Equal(ScreenOrientation.Portrait, during);
 		Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
+		// The share left a session open: a share within it restores the orientation too.
+		SocialNetworkingUtils.ShowFacebookAppPostDialog("http://www.accessories-shop.example/");
+		Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
 	}
 
 	[Fact]

@@ -30,6 +30,7 @@ public class SocialNetworkingUtils : MonoBehaviour
 		}
 		else
 		{
+			RegisterFacebookEvents();
 			FacebookAndroid.showDialog("stream.publish",postParameters);   
 		}
 	}
