@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -45,7 +44,7 @@ public class UI_InGame : MonoBehaviour {
     private GameObject openedSubPanel;
     private Dictionary<string, Product> buttonDict;
     private Dictionary<string, GameObject> productListDict;
-    private List<UICheckbox> mainCategroyButton;
+    private List<UICheckbox> mainCategoryButtons;
 
     private bool isEnabled = true;
     public bool Enabled {
@@ -58,8 +57,8 @@ public class UI_InGame : MonoBehaviour {
             }
             isEnabled = value;
 
-            UnityEngine.Collider[] colliders = gameObject.GetComponentsInChildren<Collider>();
-            foreach (UnityEngine.Collider c in colliders) {
+            Collider[] colliders = gameObject.GetComponentsInChildren<Collider>();
+            foreach (Collider c in colliders) {
                 if (!c.gameObject.Equals(backButton))
                 {
                     c.enabled = isEnabled;
@@ -113,7 +112,7 @@ public class UI_InGame : MonoBehaviour {
 
 
         if (!Application.loadedLevelName.Equals("02_02_ar")) {
-            turnButton.gameObject.SetActiveRecursively(false);
+            turnButton.SetActiveRecursively(false);
 
         }
         else {
@@ -133,7 +132,7 @@ public class UI_InGame : MonoBehaviour {
 
     public void ColorMainButton(Color color)
     {
-        foreach (UICheckbox checkbox in mainCategroyButton)
+        foreach (UICheckbox checkbox in mainCategoryButtons)
         {
             if (!checkbox.isChecked)
             {
@@ -224,8 +223,8 @@ public class UI_InGame : MonoBehaviour {
 
             if (openListButton.active)
             {
-                UnityEngine.Collider[] colliders = newGo.GetComponentsInChildren<Collider>();
-                foreach (UnityEngine.Collider c in colliders)
+                Collider[] colliders = newGo.GetComponentsInChildren<Collider>();
+                foreach (Collider c in colliders)
                 {
                     c.enabled = false;
                 }
@@ -357,7 +356,6 @@ public class UI_InGame : MonoBehaviour {
 
     private void OnSubColorButtonTouch(GameObject target) {
         UICheckbox button = target.GetComponent<UICheckbox>();
-        UISprite[] sprite = target.GetComponentsInChildren<UISprite>();
         if (button.isChecked) {
             CarColor carColor = button.GetComponent<CarColor>();
 
@@ -387,15 +385,15 @@ public class UI_InGame : MonoBehaviour {
     }
 
     public void OnCloseListComplete() {
-        UnityEngine.Collider[] colliders = listPanel.GetComponentsInChildren<Collider>();
-        foreach (UnityEngine.Collider c in colliders) {
+        Collider[] colliders = listPanel.GetComponentsInChildren<Collider>();
+        foreach (Collider c in colliders) {
             c.enabled = false;
         }
     }
 
     public void OnOpenListComplete() {
-        UnityEngine.Collider[] colliders = listPanel.GetComponentsInChildren<Collider>();
-        foreach (UnityEngine.Collider c in colliders) {
+        Collider[] colliders = listPanel.GetComponentsInChildren<Collider>();
+        foreach (Collider c in colliders) {
             c.enabled = true;
         }
 
@@ -551,11 +549,11 @@ public class UI_InGame : MonoBehaviour {
     }
 
     private void Init() {
-        mainCategroyButton = new List<UICheckbox>();
-        mainCategroyButton.Add(categorySportButton.GetComponent<UICheckbox>());
-        mainCategroyButton.Add(categoryCargoButton.GetComponent<UICheckbox>());
-        mainCategroyButton.Add(categoryExterieurButton.GetComponent<UICheckbox>());
-        mainCategroyButton.Add(categoryColorButton.GetComponent<UICheckbox>());
+        mainCategoryButtons = new List<UICheckbox>();
+        mainCategoryButtons.Add(categorySportButton.GetComponent<UICheckbox>());
+        mainCategoryButtons.Add(categoryCargoButton.GetComponent<UICheckbox>());
+        mainCategoryButtons.Add(categoryExterieurButton.GetComponent<UICheckbox>());
+        mainCategoryButtons.Add(categoryColorButton.GetComponent<UICheckbox>());
 
         UIEventListener.Get(categorySportButton).onClick += OnCategorySportButtonTouch;
         UIEventListener.Get(categoryCargoButton).onClick += OnCategoryCargoButtonTouch;
