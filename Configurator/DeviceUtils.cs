@@ -102,8 +102,6 @@ public class DeviceUtils
 	
 	public static bool HasInternetConnection()
 	{
-		bool hasConnection = true;
-		hasConnection = !(Application.internetReachability == NetworkReachability.NotReachable);
-		return hasConnection;
+		return Application.internetReachability != NetworkReachability.NotReachable;
 	}
 }

@@ -37,7 +37,7 @@ public class SocialNetworkingUtils : MonoBehaviour
 	
 	public static void RegisterFacebookEvents()
 	{
-		FacebookManager.sessionOpenedEvent += OnFacebookLoginSucceded;
+		FacebookManager.sessionOpenedEvent += OnFacebookLoginSucceeded;
 		FacebookManager.loginFailedEvent += OnFacebookLoginFailed;
 		FacebookManager.dialogDidNotCompleteEvent += OnFacebookDialogNotCompleted;
 		FacebookManager.dialogCompletedEvent += OnFacebookDialogCompleted;
@@ -47,7 +47,7 @@ public class SocialNetworkingUtils : MonoBehaviour
 	
 	public static void DeregisterFacebookEvents()
 	{
-		FacebookManager.sessionOpenedEvent -= OnFacebookLoginSucceded;
+		FacebookManager.sessionOpenedEvent -= OnFacebookLoginSucceeded;
 		FacebookManager.loginFailedEvent -= OnFacebookLoginFailed;
 		FacebookManager.dialogDidNotCompleteEvent -= OnFacebookDialogNotCompleted;
 		FacebookManager.dialogCompletedEvent -= OnFacebookDialogCompleted;
@@ -55,7 +55,7 @@ public class SocialNetworkingUtils : MonoBehaviour
 		FacebookManager.dialogCompletedWithUrlEvent -= OnFacebookDialogCompletedWithUrl;
 	}
 	
-	public static void OnFacebookLoginSucceded()
+	public static void OnFacebookLoginSucceeded()
 	{
 		FacebookAndroid.showDialog("stream.publish",postParameters);   
 	}
@@ -93,9 +93,7 @@ public class SocialNetworkingUtils : MonoBehaviour
 	
 	public static bool IsSessionValid()
 	{
-		bool sessionValid = false;
-		sessionValid = FacebookAndroid.isSessionValid();
-		return sessionValid;
+		return FacebookAndroid.isSessionValid();
 	}
 	
 	public static void Logout()
