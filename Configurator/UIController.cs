@@ -30,7 +30,7 @@ public class UIController : MonoBehaviour {
 		if(DeviceUtils.GetDevice()==DeviceUtils.Device.AndroidFullHD || DeviceUtils.GetDevice()==DeviceUtils.Device.iPadHD)
 		{
 			UIPanel[] panels = uiRootObject.GetComponentsInChildren<UIPanel>(true);
-			List<UIPanel> uiSpritePanels = new List<UIPanel>(panels.Where(sprite => sprite.gameObject.CompareTag("ScaledBackground")));
+			List<UIPanel> uiSpritePanels = new List<UIPanel>(panels.Where(panel => panel.gameObject.CompareTag("ScaledBackground")));
 			foreach(UIPanel panel in uiSpritePanels)
 			{
 				if(panel.transform.localPosition.y > 0 || panel.transform.localPosition.y < 0) {
@@ -63,7 +63,7 @@ public class UIController : MonoBehaviour {
 		}
 		
 		UIPanel[] screenPanels = uiRootObject.GetComponentsInChildren<UIPanel>(true);
-		List<UIPanel> uiScreenPanels = new List<UIPanel>(screenPanels.Where(sprite => sprite.gameObject.CompareTag("StartScreen")));
+		List<UIPanel> uiScreenPanels = new List<UIPanel>(screenPanels.Where(panel => panel.gameObject.CompareTag("StartScreen")));
 		foreach(UIPanel screenPanel in uiScreenPanels)
 		{
 			screenPanel.transform.localPosition = new Vector3(screenPanel.transform.localPosition.x, -Screen.height/2, screenPanel.transform.localPosition.z);
@@ -86,7 +86,7 @@ public class UIController : MonoBehaviour {
 			Instance = this;
 			DontDestroyOnLoad(this);
 			LoadAtlasTextures();
-			screenAspectRatio = (float)Screen.width / (float)Screen.height;
+			screenAspectRatio = (float)Screen.width / Screen.height;
 		}
 	}
 	#endregion
